@@ -92,7 +92,8 @@ public static class Host
                 else Console.WriteLine("Unknown key: " + name);
             }
             Step(keys.ToArray());
-            if (Shown() != last) Console.WriteLine(frame + "  " + (last = Shown()));
+            string shown = Shown();
+            if (shown != last) Console.WriteLine(frame + "  " + (last = shown));
         }
     }
 }
