@@ -37,8 +37,8 @@ public class Player : MonoBehaviour
         {
             Application.Quit();
         }
-        // A round lasts 2 seconds, counted from the first held key; after that the else branch
-        // resets the round and the arm.
+        // A round lasts 2 seconds, counted from the first held key; the frame that reaches it
+        // resets the round and the arm at its end, so no frame skips reading the keys.
         if (roundTimer < 2f)
         {
 
@@ -117,7 +117,7 @@ public class Player : MonoBehaviour
             }
             
         }
-        else
+        if (roundTimer >= 2f)
         {
             // Reset the round
             roundTimer = 0;

@@ -63,6 +63,12 @@ public class GameTests
         Assert.NotEqual(90f, Host.player.transform.eulerAngles.z);
         Frames(4);
         Assert.Equal(90f, Host.player.transform.eulerAngles.z);
+
+        // A key let go in the frame the round resets still ends its press and sends the score
+        Host.Build();
+        Frames(121, KeyCode.A);
+        Frames(130);
+        Assert.Equal("001", Host.ui.UI_KeyNum.text);
     }
 
     [Fact]
