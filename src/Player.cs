@@ -44,7 +44,7 @@ public class Player : MonoBehaviour
 
             // First Input Detection
             int keyNumber = 0;
-            foreach (KeyCode key in KeyCode.GetValues(typeof(KeyCode)))
+            foreach (KeyCode key in System.Enum.GetValues(typeof(KeyCode)))
             {
                 // When key is down
                 if (Input.GetKeyDown(key))

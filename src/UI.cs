@@ -44,7 +44,7 @@ public class UI : MonoBehaviour
     }
     public void DisplayKeyNumber(int keyNumber)
     {
-        UI_KeyNum.text = (keyNumber).ToString("D3");
+        UI_KeyNum.text = keyNumber.ToString("D3");
     }
     public void DisplayTime(float t)
     {
